@@ -14,6 +14,7 @@ internal static class Program
         // To customize application configuration such as set high DPI settings or default font,
         // see https://aka.ms/applicationconfiguration.
         ApplicationConfiguration.Initialize();
+        IcsdClient.ReadConfigFile();
         Application.Run(new WelcomeForm());
         // Each Run blocks until its form closes; the next form opens only if the previous one left
         // IsActivated true.

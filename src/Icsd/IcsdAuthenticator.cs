@@ -137,12 +137,12 @@ namespace CifApiClient.Icsd
 
         private string getLoginUrl()
         {
-            return "https://icsd.fiz-karlsruhe.de/api/ws/auth/login";
+            return IcsdClient.IcsdApiUrl + "/auth/login";
         }
 
         private string getLogoutUrl()
         {
-            return "https://icsd.fiz-karlsruhe.de/api/ws/auth/logout";
+            return IcsdClient.IcsdApiUrl + "/auth/logout";
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace CifApiClient.Icsd
         {
             // For idnum 12345 and the default cell type the path ends in cif/12345 with query
             // celltype=experimental&windowsclient=true&filetype=cif.
-            var uri = new UriBuilder("https://icsd.fiz-karlsruhe.de/api/ws/cif/" + idnum.ToString());
+            var uri = new UriBuilder(IcsdClient.IcsdApiUrl + "/cif/" + idnum.ToString());
 
             // ParseQueryString on an empty string gives a collection whose ToString URL-encodes
             // keys and values.

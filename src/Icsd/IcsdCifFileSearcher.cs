@@ -84,7 +84,7 @@ namespace CifApiClient.Icsd
 
         private UriBuilder GetSearchUri(string authToken, uint[] collectionCodes)
         {
-            var uri = new UriBuilder("https://icsd.fiz-karlsruhe.de/api/ws/search/expert");
+            var uri = new UriBuilder(IcsdClient.IcsdApiUrl + "/search/expert");
 
             var collection = HttpUtility.ParseQueryString("");
             // An empty collectionCodes array yields an empty query value, not the collectioncode

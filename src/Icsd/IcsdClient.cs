@@ -1,10 +1,14 @@
 namespace CifApiClient.Icsd;
+
+using System.Configuration;
+
 /// <summary>
 /// Static state shared by every form for the whole process: one authenticator, searcher and
 /// downloader, so the token and settings set in one form reach the next.
 /// </summary>
 internal class IcsdClient
 {
+    private static string s_icsdApiUrl = "https://icsd.fiz-karlsruhe.de/api/ws";
     private static uint s_maxCifDownloadingPerToken = 450; // 450 times downloadings
     private static uint s_maxRequesting = 10; // 10 requests per a second
     private static bool s_isActivated = false;
@@ -16,6 +20,14 @@ internal class IcsdClient
     private static IcsdAuthenticator s_icsdAuthenticator = new IcsdAuthenticator();
     private static IcsdCifFileSearcher s_icsdCifFileSearcher = new IcsdCifFileSearcher();
     private static IcsdCifFileDownloader s_icsdCifFileDownloader = new IcsdCifFileDownloader();
+
+    /// <summary>
+    /// The ICSD API's address, without a trailing slash; each request appends its own path.
+    /// </summary>
+    public static string IcsdApiUrl
+    {
+        get { return s_icsdApiUrl; }
+    }
 
     public static uint MaxCifDownloadingPerToken
     {
@@ -93,7 +105,26 @@ internal class IcsdClient
         return true;
     }
 
+    /// <summary>
+    /// Reads the appSettings IcsdApiUrl, MaxCifDownloadingPerToken and MaxRequesting of the
+    /// program's config file; a key left out keeps its default.
+    /// </summary>
     public static void ReadConfigFile()
     {
+        string icsdApiUrl = ConfigurationManager.AppSettings["IcsdApiUrl"];
+        if (icsdApiUrl != null)
+        {
+            s_icsdApiUrl = icsdApiUrl;
+        }
+        string maxCifDownloadingPerToken = ConfigurationManager.AppSettings["MaxCifDownloadingPerToken"];
+        if (maxCifDownloadingPerToken != null)
+        {
+            s_maxCifDownloadingPerToken = uint.Parse(maxCifDownloadingPerToken);
+        }
+        string maxRequesting = ConfigurationManager.AppSettings["MaxRequesting"];
+        if (maxRequesting != null)
+        {
+            MaxRequesting = uint.Parse(maxRequesting);
+        }
     }
 }
