@@ -20,6 +20,7 @@ public sealed class IcsdApiStandIn : IDisposable
 {
     public const string LoginId = "demo";
     public const string Password = "demo-password";
+    private static readonly BlockingCollection<Action> s_uiWork = new BlockingCollection<Action>();
     private readonly IcsdApiServer _server;
 
     public IcsdApiStandIn()
@@ -33,8 +34,6 @@ public sealed class IcsdApiStandIn : IDisposable
     {
         _server.Stop();
     }
-
-    private static readonly BlockingCollection<Action> s_uiWork = new BlockingCollection<Action>();
 
     static IcsdApiStandIn()
     {

@@ -30,7 +30,6 @@ public class WelcomeFormTests
             Assert.Equal(1005u, IcsdClient.MaximumCollectionCode);
             Assert.Equal(IcsdCifFileDownloader.CellTypes.jmolstandardized, IcsdClient.IcsdCifFileDownloader.CellType);
             Assert.Equal(IcsdCifFileSearcher.ContentTypes.TheoreticalStructures, IcsdClient.IcsdCifFileSearcher.ContentType);
-            IcsdClient.IcsdCifFileSearcher.ContentType = IcsdCifFileSearcher.ContentTypes.ExperimentalInorganic;
         });
     }
 
