@@ -41,4 +41,25 @@ public class IcsdDownloadFormTests
             Directory.Delete(folder, true);
         });
     }
+
+    [Fact]
+    public void ABatchThatWasNeverSearchedIsNotCountedAsFinished()
+    {
+        OnUiThread(() =>
+        {
+            IcsdClient.TrySetCollectionCodeRange(1000, 1005);
+            IcsdClient.IcsdAuthenticator.LoginId = LoginId;
+            IcsdClient.IcsdAuthenticator.Password = "wrong";
+            using IcsdDownloadForm form = new IcsdDownloadForm();
+            form.Show();
+
+            Button closeButton = Find<Button>(form, "closeButton");
+            TextBox log = Find<TextBox>(form, "downloadLogTextBox");
+            PumpUntil(() => closeButton.Visible || log.Text.Contains("Could not download the cif files"));
+
+            // Every login is refused, so the search never runs and the first batch stays undone.
+            Assert.False(closeButton.Visible);
+            Assert.Equal(0, Find<ProgressBar>(form, "cifDownloadProgressBar").Value);
+        });
+    }
 }

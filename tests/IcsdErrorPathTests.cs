@@ -25,6 +25,13 @@ public class IcsdErrorPathTests
     }
 
     [Fact]
+    public async Task LoginAgainBeforeLogoutTakesTheNewToken()
+    {
+        Exception exception = await ErrorWhileLoggedIn(token => IcsdClient.IcsdAuthenticator.Login());
+        Assert.Null(exception);
+    }
+
+    [Fact]
     public async Task SearchWithNoCodesIsABadRequest()
     {
         Exception exception = await ErrorWhileLoggedIn(token => IcsdClient.IcsdCifFileSearcher.getIdnums(token, []));

@@ -23,6 +23,7 @@ public partial class IcsdDownloadForm : Form
         while (collectionCode <= IcsdClient.MaximumCollectionCode)
         {
             List<uint> idnums = [];
+            bool isIdnumsSearched = false;
             // collectionCode is advanced past the returned batch, so after this call it already
             // points at the first code of the next batch.
             uint[] collectionCodes = GetRequestingCollectionCodes(ref collectionCode);
@@ -43,6 +44,7 @@ public partial class IcsdDownloadForm : Form
                             idnums = await IcsdClient.IcsdCifFileSearcher.getIdnums(
                                 IcsdClient.IcsdAuthenticator.AuthenticationToken, collectionCodes
                             );
+                            isIdnumsSearched = true;
                             outputIdnums(idnums);
                         }
 
@@ -75,10 +77,10 @@ public partial class IcsdDownloadForm : Form
                     messageAppender.AppendLine(
                         "Sleep 10 minutes since it may recover the number of available sockets.");
                     downloadLogTextBox.Text = messageAppender.ToString();
-                    // Thread.Sleep blocks the UI thread for the whole wait, so the window stops
-                    // repainting and responding; this catch does not count as success, so the
-                    // batch is retried on the next pass of the attempt loop.
-                    Thread.Sleep(10 * 60 * 1000); // 10 minutes
+                    // The wait is awaited, so the window keeps repainting and responding; this
+                    // catch does not count as success, so the batch is retried on the next pass of
+                    // the attempt loop.
+                    await Task.Delay(10 * 60 * 1000); // 10 minutes
                 }
                 catch (IcsdBadRequestException icsdBadRequestException)
                 {
@@ -118,9 +120,9 @@ public partial class IcsdDownloadForm : Form
                     }
                 }
 
-                // An empty list here means the whole batch is done; if the search found no idnums,
-                // the batch also counts as finished.
-                if (idnums.Count == 0)
+                // An empty list after the search means the whole batch is done; if the search found
+                // no idnums, the batch also counts as finished.
+                if (isIdnumsSearched && idnums.Count == 0)
                 {
                     outputFinishingCollectionCodes();
                     updateProgressBar(collectionCode);
@@ -128,7 +130,7 @@ public partial class IcsdDownloadForm : Form
                 }
             }
 
-            if (idnums.Count != 0)
+            if (!isIdnumsSearched || idnums.Count != 0)
             {
                 HttpRequestException httpRequestException = new HttpRequestException(
                     "Could not download the cif files correspondling to the collection codes above."

@@ -15,9 +15,8 @@ public partial class IcsdLoginForm : Form
     }
 
     /// <summary>
-    /// Logs in and out at once, since Login refuses to run while a token is held and the download
-    /// window logs in afresh for every batch; a refused login leaves its message and keeps the
-    /// window open.
+    /// Logs in and out at once, since the download window logs in afresh for every batch; a refused
+    /// login leaves its message and keeps the window open.
     /// </summary>
     private async void loginButton_Click(object sender, EventArgs e)
     {

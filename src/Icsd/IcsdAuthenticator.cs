@@ -63,9 +63,11 @@ namespace CifApiClient.Icsd
             // for 401, 500 and 503.
             if (message.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                // GetValues throws if the response lacks the token header. The first value is
-                // stored; any further value throws instead of one being chosen.
+                // GetValues throws if the response lacks the token header. A token left from an
+                // earlier login is replaced; the first value is stored and any further value
+                // throws instead of one being chosen.
                 var authToken = message.Headers.GetValues("icsd-auth-token");
+                _authenticationToken = string.Empty;
                 foreach (var item in authToken)
                 {
                     if (string.IsNullOrEmpty(_authenticationToken))
@@ -85,11 +87,11 @@ namespace CifApiClient.Icsd
             }
             else if (message.StatusCode == System.Net.HttpStatusCode.InternalServerError)
             {
-                throw new IcsdNotAuthorizedException("Internal server error!");
+                throw new IcsdInternalServerErrorException("Internal server error!");
             }
             else if (message.StatusCode == System.Net.HttpStatusCode.ServiceUnavailable)
             {
-                throw new IcsdNotAuthorizedException("Service unavailable!");
+                throw new IcsdServiceUnavailableException("Service unavailable!");
             }
             else
             {
@@ -123,11 +125,11 @@ namespace CifApiClient.Icsd
             }
             else if (message.StatusCode == System.Net.HttpStatusCode.InternalServerError)
             {
-                throw new IcsdNotAuthorizedException("Internal server error!");
+                throw new IcsdInternalServerErrorException("Internal server error!");
             }
             else if (message.StatusCode == System.Net.HttpStatusCode.ServiceUnavailable)
             {
-                throw new IcsdNotAuthorizedException("Service unavailable!");
+                throw new IcsdServiceUnavailableException("Service unavailable!");
             }
             else
             {

@@ -22,6 +22,11 @@ namespace CifApiClient.Icsd
             TheoreticalStructures
         }
 
+        // Built once: a serializer with its own root is not cached by XmlSerializer, so building
+        // one per reply would load a new assembly each time.
+        private static XmlSerializer s_idnumSearchResultSerializer = new XmlSerializer(
+            typeof(IdnumSearchResult),
+            new XmlRootAttribute("hits"));
         private HttpClient _httpClient;
         private ContentTypes _contentType;
 
@@ -101,9 +106,7 @@ namespace CifApiClient.Icsd
             List<uint> idnums = new List<uint>();
             // Root element is hits; child elements idnums and releaseTag bind to the properties of
             // the same names, so those names must match exactly, case included.
-            XmlSerializer serializer = new XmlSerializer(
-                typeof(IdnumSearchResult),
-                new XmlRootAttribute("hits"));
+            XmlSerializer serializer = s_idnumSearchResultSerializer;
             if (serializer.Deserialize(new StringReader(idnumContent)) is not IdnumSearchResult searchResult)
             {
                 throw new InvalidOperationException("Could not deserialize the content of the result of cif search.");
