@@ -125,7 +125,7 @@ partial class IcsdDownloadForm
         Name = "IcsdDownloadForm";
         StartPosition = FormStartPosition.CenterScreen;
         Text = "IcsdClientForm";
-        Load += IcsdClientForm_Load;
+        Load += IcsdDownloadForm_Load;
         ResumeLayout(false);
         PerformLayout();
     }

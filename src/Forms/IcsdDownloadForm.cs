@@ -16,7 +16,7 @@ public partial class IcsdDownloadForm : Form
     /// Runs the whole download when the window loads; the Close button appears only after every
     /// batch has finished.
     /// </summary>
-    private async void IcsdClientForm_Load(object sender, EventArgs e)
+    private async void IcsdDownloadForm_Load(object sender, EventArgs e)
     {
         initializeProgressBar();
         uint collectionCode = IcsdClient.MinimumCollectionCode;
