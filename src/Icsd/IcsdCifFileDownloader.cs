@@ -65,10 +65,9 @@ namespace CifApiClient.Icsd
             // deriving from HttpRequestException, so Download never returns false.
             if (message.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                uint codeLocal = idnum;
                 // The body is read whole as text and written out unchanged.
                 string contentLocal = await message.Content.ReadAsStringAsync();
-                OutputCifFile(codeLocal, contentLocal);
+                OutputCifFile(idnum, contentLocal);
                 return true;
             }
             else if (message.StatusCode == System.Net.HttpStatusCode.Unauthorized)

@@ -106,8 +106,7 @@ namespace CifApiClient.Icsd
             List<uint> idnums = new List<uint>();
             // Root element is hits; child elements idnums and releaseTag bind to the properties of
             // the same names, so those names must match exactly, case included.
-            XmlSerializer serializer = s_idnumSearchResultSerializer;
-            if (serializer.Deserialize(new StringReader(idnumContent)) is not IdnumSearchResult searchResult)
+            if (s_idnumSearchResultSerializer.Deserialize(new StringReader(idnumContent)) is not IdnumSearchResult searchResult)
             {
                 throw new InvalidOperationException("Could not deserialize the content of the result of cif search.");
             }
